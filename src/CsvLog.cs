@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using CsvHelper;
 using System.Reflection;
-using Gdl90.SkyLink.AdvancedStatusMessage;
+using static Gdl90.SkyLink.AdvancedStatusMessage;
 
 namespace SkyLinkApp
 {

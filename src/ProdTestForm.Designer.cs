@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using static System.Windows.Forms.Control;
 using LoopbackTestApp;
-using WiresharkSender;
-using Gdl90Sharp;
 using SkyLinkApp;
 using System.IO.Ports;
 using System.Threading;

@@ -228,7 +228,7 @@ namespace SkyLinkApp
 
 
                 // Read device ID
-                Gdl90Sharp.Gdl90.IdentificationMessage identificationMessageGround;
+                Gdl90.IdentificationMessage identificationMessageGround;
 
                 // request identification from device
                 if (groundConnection.GetIdentificationFromSkyLink(out identificationMessageGround))
@@ -242,7 +242,7 @@ namespace SkyLinkApp
                 this.mainGuiForm.Update();
                 Thread.Sleep(150);
 
-                Gdl90Sharp.Gdl90.IdentificationMessage identificationMessageAir;
+                Gdl90.IdentificationMessage identificationMessageAir;
 
                 // request identification from device
                 if (airborneConnection.GetIdentificationFromSkyLink(out identificationMessageAir))
@@ -266,10 +266,10 @@ namespace SkyLinkApp
                 Thread.Sleep(150);
 
                 // send configuration to both units
-                Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.DeviceConfig tempTestConfig = new Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.DeviceConfig
+                Gdl90.SkyLink.ConfigReportMessage.DeviceConfig tempTestConfig = new Gdl90.SkyLink.ConfigReportMessage.DeviceConfig
                 {
-                    stationType = Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.StationType.Fixed,
-                    utcPulsePolarity = Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.UTCPulseType.TTL0,
+                    stationType = Gdl90.SkyLink.ConfigReportMessage.StationType.Fixed,
+                    utcPulsePolarity = Gdl90.SkyLink.ConfigReportMessage.UTCPulseType.TTL0,
                     UserPortBaudRate = 57600,
                     GPSPortBaudRate = 115200,
                     ControlPortBaudRate = 115200,
@@ -285,7 +285,7 @@ namespace SkyLinkApp
                 groundConnection.SendConfigurationToSkyLink(tempTestConfig);
                 Thread.Sleep(100);
 
-                Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.DeviceConfig groundStatusReport;
+                Gdl90.SkyLink.ConfigReportMessage.DeviceConfig groundStatusReport;
 
                 // Verify Configuration from Ground device
                 if (!groundConnection.GetConfigurationFromSkyLink(out groundStatusReport) || !groundStatusReport.Equals(tempTestConfig))
@@ -298,12 +298,12 @@ namespace SkyLinkApp
                 this.mainGuiForm.Update();
 
                 // configure differently for airborne unit
-                tempTestConfig.stationType = Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.StationType.Mobile;
+                tempTestConfig.stationType = Gdl90.SkyLink.ConfigReportMessage.StationType.Mobile;
                 tempTestConfig.framerMTU = decimal.ToByte(airborneRadio.maxMTU);
                 airborneConnection.SendConfigurationToSkyLink(tempTestConfig);
                 Thread.Sleep(100);
 
-                Gdl90Sharp.Gdl90.SkyLink.ConfigReportMessage.DeviceConfig airborneStatusReport;
+                Gdl90.SkyLink.ConfigReportMessage.DeviceConfig airborneStatusReport;
 
                 // The return value is not used here. A failed read is detected only by a null
                 // report.
@@ -347,7 +347,7 @@ namespace SkyLinkApp
 
                 // send hop table to ground device
                 if (!(groundConnection.SentHopTabletoSkyLink(statichoptable, 
-                    Gdl90Sharp.Gdl90.SkyLink.Message.HopTableType.Static, 
+                    Gdl90.SkyLink.Message.HopTableType.Static, 
                     groundRadio.radioFrequencyOffset)))
                 {
                     this.UpdateStatusList("Failed to save the hop table to the ground device");
@@ -360,7 +360,7 @@ namespace SkyLinkApp
 
                 // send hop table to airborne device
                 if (!(airborneConnection.SentHopTabletoSkyLink(statichoptable, 
-                    Gdl90Sharp.Gdl90.SkyLink.Message.HopTableType.Static, 
+                    Gdl90.SkyLink.Message.HopTableType.Static, 
                     airborneRadio.radioFrequencyOffset)))
                 {
                     this.UpdateStatusList("Failed to save the hop table to the airborne device");
@@ -375,8 +375,8 @@ namespace SkyLinkApp
                 passFailLabel.Text = "LINKING";
 
                 // Read Status Message from both devices to check for link and RSSI's
-                Gdl90Sharp.Gdl90.SkyLink.StatusMessage groundStatus;
-                Gdl90Sharp.Gdl90.SkyLink.StatusMessage airStatus;
+                Gdl90.SkyLink.StatusMessage groundStatus;
+                Gdl90.SkyLink.StatusMessage airStatus;
 
                 // The loop polls both units back to back for about 5 seconds with no delay, so the
                 // sample count depends on how fast the units answer. Missing a single status fails

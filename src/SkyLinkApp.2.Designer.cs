@@ -2,11 +2,8 @@ namespace SkyLinkApp
 {
     using global::System;
     using global::System.Windows.Forms;
-    using global::Gdl90Sharp;
     using global::GMap.NET;
     using global::GMap.NET.WindowsForms;
-    using global::GMap.NET.WindowsForms.Markers;
-    using global::GMap.NET.WindowsForms.ToolTips;
 
     partial class SkyLinkApp
     {

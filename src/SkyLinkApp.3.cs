@@ -11,13 +11,9 @@ using SharpKml.Base;
 using SharpKml.Dom;
 
 using Gdl90.SkyLink;
-using InternalTestSupport;
-using SharpKml.Dom.GX;
 using SharpKml.Engine;
 using System.Net.NetworkInformation;
 using Timer = System.Windows.Forms.Timer;
-using Version = SharpKml.Dom.Version;
-using Ipfilter;
 
 using Wireshark;
 using System.Media;
@@ -27,7 +23,6 @@ using System.Threading;
 
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using GMap.NET;
 using IPAddressControlLib;
 
@@ -292,15 +287,14 @@ namespace SkyLinkApp
                 uint syncWord;
 
                 // The sync word is taken from the odd or even pool, chosen by the parity of the
-                // entry index. The pools are indexed by the same position, so each pool must hold
-                // at least as many entries as the table.
+                // entry index, at the pool index the entry carries (0..NUM_SYNC_WORD-1).
                 if ((index % 2) == 1)
                 {
-                    syncWord = HopElement.sync_word_pool_odd[index];
+                    syncWord = HopElement.sync_word_pool_odd[newHopEntryV2.syncWord];
                 }
                 else
                 {
-                    syncWord = HopElement.sync_word_pool_even[index];
+                    syncWord = HopElement.sync_word_pool_even[newHopEntryV2.syncWord];
                 }
 
                 hopTable?.Add(new HopElement(frequency, syncWord, true, true, index));

@@ -1,13 +1,10 @@
 using CsvHelper;
-using Gdl90Sharp;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using LoopbackTestApp;
 using Newtonsoft.Json;
 using SharpKml.Base;
-using SharpKml.Dom;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -18,18 +18,13 @@ using Newtonsoft.Json;
 using System.Reflection.Emit;
 using GMap.NET.MapProviders;
 using static System.Net.Mime.MediaTypeNames;
-using static SkyLinkApp.SkyLinkDataForm;
 using SharpKml;
 using SharpKml.Base;
 using SharpKml.Dom;
 using System.Timers;
-using SkyLinkApp.Tests;
-using SkyLinkTestApp;
 using static SkyLinkApp.MaskElement;
-using NetworkCommunication;
 using static SkyLinkApp.SkyLinkApp;
 using System.Net.Sockets;
-using Sockets;
 
 namespace SkyLinkApp
 {

@@ -100,6 +100,17 @@ namespace SkyLinkApp
 
 		private void pelviVelLogoPic_DoubleClick(object sender, EventArgs e)
 		{
+			// A double-click on the logo switches diagnostic mode on or off.
+			hiddenMode = !hiddenMode;
+			updateHiddenModeControls();
+			if (hiddenMode)
+			{
+				configurationTab.TabPages.Add(prodTestTab);
+			}
+			else
+			{
+				configurationTab.TabPages.Remove(prodTestTab);
+			}
 		}
 
 		/// <summary>
@@ -783,9 +794,9 @@ namespace SkyLinkApp
 		public void comModeComboBox_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 			var selectedItem = comModeComboBox.SelectedItem;
-			// EthernetDirect is treated like UDP for the layout: IP and port replace the COM port
-			// and baud controls, and the serial settings are cleared to 0.
-			if (selectedItem is COM_MODE && ((COM_MODE)selectedItem == COM_MODE.UDP || (COM_MODE)selectedItem == COM_MODE.EthernetDirect))
+			// Every network mode (UDP, TCP, EthernetDirect) has the same layout: IP and port replace
+			// the COM port and baud controls, and the serial settings are cleared to 0.
+			if (selectedItem is COM_MODE && (COM_MODE)selectedItem != COM_MODE.Serial)
 			{
 				comPortProtocolLabel.Text = "skyStation IP";
 				comPortComboBox.Visible = false;

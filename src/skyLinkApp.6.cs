@@ -3,7 +3,6 @@ using Gdl90;
 using Gdl90.SkyLink;
 using GMap.NET;
 using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 using Newtonsoft.Json;
 using SharpKml.Base;
 using SharpKml.Engine;
@@ -23,7 +22,8 @@ namespace SkyLinkApp
         {
             Serial = 0,
             UDP,
-            TCP
+            TCP,
+            EthernetDirect
         }
 
         public enum FormDataGroup : byte
@@ -167,6 +167,32 @@ namespace SkyLinkApp
             public UnknownRadio() {
                 this.type = Radio.Type.Unknown;
                 this.name = "Unknwon";
+            }
+        }
+
+        /// <summary>
+        /// The radio class for a type read from a serial number; a type this program does not know
+        /// gives an UnknownRadio.
+        /// </summary>
+        public static void SkyLinkAppGetRadioType(Radio.Type type, out Radio radio)
+        {
+            switch (type)
+            {
+                case Radio.Type.MicroLink:
+                    radio = new MicroLink();
+                    break;
+                case Radio.Type.SkyLink:
+                    radio = new SkyLink();
+                    break;
+                case Radio.Type.MicroSkyLink:
+                    radio = new MicroSkyLink();
+                    break;
+                case Radio.Type.NotConnected:
+                    radio = new Radio();
+                    break;
+                default:
+                    radio = new UnknownRadio();
+                    break;
             }
         }
     }
