@@ -14,13 +14,17 @@ namespace SkyLinkApp.Tests
         {
             using (var window = new Window())
             {
-                var radio = new Radio("--local-pos", "47,8,0", "--remote-pos", "47,8,1000");
+                var radio = new Radio("--local-pos", "47,8,0", "--remote-pos", "47,8,1000", "--temperature", "41.5", "--latency", "12", "--fault", "2");
                 window.ConnectTcp(radio.Port);
                 Ui.WaitFor(() => Counting(window, "groundTxFrameCountLabel") && window.Get<Label>("airborneGPSAltitudeLabel").Text == "1000 m", "status");
                 Assert.Equal("1.000 km", window.Text("slantRangeLabel"));
                 Assert.Equal("47 deg", window.Text("groundLatitudeLabel"));
                 Assert.Equal("-60 dBm", window.Text("priGroundRadioRSSILabel"));
                 Assert.Equal(Color.Green, Ui.Invoke(() => window.Get<Button>("priAirborneRadioLinkStatusLED").BackColor));
+                Assert.Equal("41.50 °C", window.Text("localBoardTemperature"));
+                Assert.Equal("12", window.Text("remoteLatencyLabel"));
+                Assert.Equal("PPS Sync", window.Text("remotePPSSyncLabel"));
+                Assert.Equal("RF Fault", window.Text("localRadioStatusLabel"));
 
                 radio.Dispose();
                 Ui.WaitFor(() => window.Get<Button>("comPortStatusLED").BackColor == Color.Yellow, "the quiet LED", 6000);

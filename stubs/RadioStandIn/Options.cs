@@ -20,6 +20,8 @@ namespace RadioStandIn
         public byte[] Version = { 1, 0, 0 }, SecondaryVersion = { 1, 0, 0 };
         public uint HardwareId = 1;
         public double Temperature = 35;
+        public ushort Latency;
+        public byte FaultCode;
 
         public Options(params string[] args)
         {
@@ -51,6 +53,8 @@ namespace RadioStandIn
                     case "--secondary-version": SecondaryVersion = VersionBytes(value); break;
                     case "--hw-id": HardwareId = uint.Parse(value); break;
                     case "--temperature": Temperature = Numbers(value, 1)[0]; break;
+                    case "--latency": Latency = ushort.Parse(value); break;
+                    case "--fault": FaultCode = byte.Parse(value); break;
                     default: throw new ArgumentException($"Unknown option {args[i]}");
                 }
             }

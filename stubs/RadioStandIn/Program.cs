@@ -16,7 +16,8 @@ namespace RadioStandIn
   --local-sn HEX / --remote-sn HEX / --station-sn HEX   serial numbers (lower 32 bits)
   --local-pos LAT,LON,ALT / --remote-pos LAT,LON,ALT    positions in degrees and metres
   --rssi PRIMARY,SECONDARY   average RSSI of both radios in dBm (default -60,-61)
-  --version A.B.C / --secondary-version A.B.C / --hw-id N / --temperature C";
+  --version A.B.C / --secondary-version A.B.C / --hw-id N
+  --temperature C / --latency MS / --fault CODE   advanced status of both radios (default 35, 0, 0)";
 
         static int Main(string[] args)
         {

@@ -385,6 +385,8 @@ namespace RadioStandIn
                     advanced.localDataSource.deviceId = BitConverter.GetBytes(Local.SerialNumber).Take(5).ToArray();
                     advanced.remoteDataSource.deviceId = BitConverter.GetBytes(Remote.SerialNumber).Take(5).ToArray();
                     advanced.localBoardTemperature_degCE2 = advanced.remoteBoardTemperature_degCE2 = (short)Math.Round(options.Temperature * 100);
+                    advanced.localLatency_ms = advanced.remoteLatency_ms = options.Latency;
+                    advanced.localRadioFaultCode = advanced.remoteRadioFaultCode = options.FaultCode;
                     advanced.localPPSSync = Local.Position != null;
                     advanced.remotePPSSync = Remote.Position != null;
                     status = advanced;
