@@ -27,6 +27,8 @@ namespace SkyLinkApp.Tests
             Control created = null;
             var thread = new Thread(() =>
             {
+                // An exception on this thread is reported and the loop goes on serving later tests.
+                Application.ThreadException += (sender, e) => Console.WriteLine("UI thread: " + e.Exception);
                 created = new Control();
                 created.CreateControl();
                 ready.Set();
@@ -39,8 +41,64 @@ namespace SkyLinkApp.Tests
             marshal = created;
         }
 
-        public static T Invoke<T>(Func<T> function) => (T)marshal.Invoke(function);
-        public static void Invoke(Action action) => marshal.Invoke(action);
+        /// <summary>
+        /// Runs function on the UI thread and returns its result or rethrows its exception. Mono can
+        /// drop a call posted while a modal dialog's loop ends, so a call that has not started
+        /// within a second is posted again (it runs once). A modal dialog opened by the call itself
+        /// would block the thread for good, so the wait ends after 40 s with the open windows.
+        /// </summary>
+        public static T Invoke<T>(Func<T> function)
+        {
+            if (!marshal.InvokeRequired)
+            {
+                return function();
+            }
+            int started = 0;
+            T result = default(T);
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            Action once = () =>
+            {
+                if (Interlocked.Exchange(ref started, 1) == 1)
+                {
+                    return;
+                }
+                try
+                {
+                    result = function();
+                }
+                catch (Exception exception)
+                {
+                    error = exception;
+                }
+                finally
+                {
+                    done.Set();
+                }
+            };
+
+            var watch = Stopwatch.StartNew();
+            marshal.BeginInvoke(once);
+            while (!done.Wait(1000))
+            {
+                if (watch.ElapsedMilliseconds > 40000)
+                {
+                    string open = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'"));
+                    Assert.Fail("The UI thread is still busy after 40 s; open windows: " + open);
+                }
+                if (Volatile.Read(ref started) == 0)
+                {
+                    marshal.BeginInvoke(once);
+                }
+            }
+            if (error != null)
+            {
+                throw new TargetInvocationException(error);
+            }
+            return result;
+        }
+
+        public static void Invoke(Action action) => Invoke(() => { action(); return true; });
         public static void Post(Action action) => marshal.BeginInvoke(action);
 
         public static void WaitFor(Func<bool> condition, string what, int milliseconds = 8000)
@@ -143,10 +201,12 @@ namespace SkyLinkApp.Tests
         {
             Invoke(form =>
             {
-                Get<ComboBox>("comModeComboBox").SelectedItem = SkyLinkApp.COM_MODE.TCP;
-                Ui.Call(form, "comModeComboBox_SelectionChangeCommitted", form, EventArgs.Empty);
                 Get<Control>("comIPAddressControl").Text = "127.0.0.1";
                 Get<Control>("comIPPortTextBox").Text = port.ToString();
+                Get<ComboBox>("comModeComboBox").SelectedItem = SkyLinkApp.COM_MODE.TCP;
+                Ui.Call(form, "comModeComboBox_SelectionChangeCommitted", form, EventArgs.Empty);
+                // Choosing the mode connected already; the reconnect the typing scheduled is not needed.
+                Get<System.Timers.Timer>("comDataChangedTimer").Stop();
             });
             WaitForIdentification();
         }
@@ -190,7 +250,7 @@ namespace SkyLinkApp.Tests
     /// </summary>
     class PtyPair : IDisposable
     {
-        static int next = 80;
+        static int next = 200;
         readonly Process socat;
         public readonly string ProgramEnd, RadioEnd;
 
@@ -199,6 +259,7 @@ namespace SkyLinkApp.Tests
             int n = Interlocked.Increment(ref next);
             ProgramEnd = "/dev/ttyUSB" + n;
             RadioEnd = Path.Combine(Path.GetTempPath(), "radio-" + n);
+            DeleteLinks();
             socat = Process.Start(new ProcessStartInfo("socat", $"pty,raw,echo=0,link={ProgramEnd} pty,raw,echo=0,link={RadioEnd}") { UseShellExecute = false });
             var watch = Stopwatch.StartNew();
             while (!(File.Exists(ProgramEnd) && File.Exists(RadioEnd)))
@@ -208,10 +269,18 @@ namespace SkyLinkApp.Tests
             }
         }
 
+        /// <summary>A killed socat leaves its links behind, pointing at terminals used again later.</summary>
+        void DeleteLinks()
+        {
+            System.IO.File.Delete(ProgramEnd);
+            System.IO.File.Delete(RadioEnd);
+        }
+
         public void Dispose()
         {
             socat.Kill();
             socat.WaitForExit();
+            DeleteLinks();
         }
     }
 

@@ -11,7 +11,8 @@ namespace SkyLinkApp.Tests
         static string RunProductionTest(Window window, PtyPair ground, PtyPair airborne, out ProdTestForm prodTest)
         {
             ProdTestForm form = prodTest = Ui.Invoke(() => (ProdTestForm)window.Get<TabPage>("prodTestTab").Controls[0]);
-            Ui.WaitFor(() => Ui.Private<ComboBox>(form, "groundDevicePortCombobox").Items.Contains(airborne.ProgramEnd), "the ports in the list");
+            Ui.WaitFor(() => Ui.Private<ComboBox>(form, "groundDevicePortCombobox").Items.Contains(ground.ProgramEnd)
+                && Ui.Private<ComboBox>(form, "airborneDevicePortCombobox").Items.Contains(airborne.ProgramEnd), "the ports in the lists");
             return Ui.Invoke(() =>
             {
                 Ui.Private<ComboBox>(form, "groundDevicePortCombobox").SelectedItem = ground.ProgramEnd;

@@ -102,7 +102,6 @@ namespace RadioStandIn
 
         void AddLink(Receiver link)
         {
-            link.MessageReceivedEvent += (sender, e) => Handle(link, e.Message);
             link.ErrorEvent += (sender, e) =>
             {
                 if (e.Exception is InvalidDataException)
@@ -110,7 +109,12 @@ namespace RadioStandIn
                     Local.DroppedFrames++;
                     return;
                 }
-                Console.WriteLine($"Link closed: {e.Exception.Message}");
+                Console.WriteLine($"Link error: {e.Exception.Message}");
+                if (!(link is TcpReceiver))
+                {
+                    // A serial line or UDP socket stays open for whoever talks next.
+                    return;
+                }
                 lock (links)
                 {
                     links.Remove(link);
@@ -121,6 +125,7 @@ namespace RadioStandIn
             {
                 links.Add(link);
             }
+            link.MessageReceivedEvent += (sender, e) => Handle(link, e.Message);
         }
 
         void Send(Receiver link, Gdl90.Message message)

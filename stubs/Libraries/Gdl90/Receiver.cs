@@ -1,6 +1,7 @@
 // Stand-in for the GDL90 library: receivers that read frames on their own thread and raise
 // MessageReceivedEvent and ErrorEvent there.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -22,9 +23,32 @@ namespace Gdl90
         public ErrorEventArgs(Exception exception) { Exception = exception; }
     }
 
+    /// <summary>
+    /// Reading starts when the first MessageReceivedEvent handler is attached, so nothing that
+    /// arrives before is lost.
+    /// </summary>
     public abstract class Receiver
     {
-        public event EventHandler<MessageRxEventArgs> MessageReceivedEvent;
+        EventHandler<MessageRxEventArgs> messageReceived;
+        Action reader;
+
+        public event EventHandler<MessageRxEventArgs> MessageReceivedEvent
+        {
+            add
+            {
+                messageReceived += value;
+                Action readOnce = Interlocked.Exchange(ref reader, null);
+                if (readOnce != null)
+                {
+                    StartThread(readOnce);
+                }
+            }
+            remove
+            {
+                messageReceived -= value;
+            }
+        }
+
         public event EventHandler<ErrorEventArgs> ErrorEvent;
 
         /// <summary>True from opening until Close.</summary>
@@ -69,7 +93,7 @@ namespace Gdl90
                     {
                         throw new InvalidDataException("GDL90 frame with a bad CRC dropped");
                     }
-                    MessageReceivedEvent?.Invoke(this, new MessageRxEventArgs(message));
+                    messageReceived?.Invoke(this, new MessageRxEventArgs(message));
                 }
                 catch (Exception exception)
                 {
@@ -79,12 +103,18 @@ namespace Gdl90
         }
 
         /// <summary>
-        /// Runs readOnce on a background thread until Close. An exception ends the reading and is
-        /// raised as an error unless the receiver was closed.
+        /// Runs readOnce on a background thread until Close, from the first MessageReceivedEvent
+        /// handler on. An exception ends the reading and is raised as an error unless the receiver
+        /// was closed.
         /// </summary>
         protected void StartReading(Action readOnce)
         {
             Active = true;
+            reader = readOnce;
+        }
+
+        void StartThread(Action readOnce)
+        {
             new Thread(() =>
             {
                 try
@@ -218,10 +248,13 @@ namespace Gdl90
     /// <summary>
     /// Mono's SerialPort.Open fails on a pseudo-terminal, so the device file is opened directly and
     /// its speed and raw mode are set with stty. Reads time out after 0.1 s so Close ends the thread.
+    /// Frames are written by a thread of their own: like a UART, a write never waits for the other
+    /// side to read, and frames beyond 64 waiting are dropped.
     /// </summary>
     public class SerialReceiver : Receiver
     {
         readonly FileStream port;
+        readonly BlockingCollection<byte[]> outgoing = new BlockingCollection<byte[]>(64);
 
         public SerialReceiver(string portName, int baudRate, bool raw)
         {
@@ -239,20 +272,33 @@ namespace Gdl90
             port = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             var buffer = new byte[4096];
             StartReading(() => Received(buffer, port.Read(buffer, 0, buffer.Length)));
+            new Thread(() =>
+            {
+                foreach (byte[] data in outgoing.GetConsumingEnumerable())
+                {
+                    try
+                    {
+                        port.Write(data, 0, data.Length);
+                        port.Flush();
+                    }
+                    catch (Exception exception)
+                    {
+                        RaiseError(exception);
+                    }
+                }
+            })
+            { IsBackground = true, Name = "SerialReceiver writer" }.Start();
         }
 
         public override void Write(byte[] data)
         {
-            WriteTo(() =>
-            {
-                port.Write(data, 0, data.Length);
-                port.Flush();
-            });
+            WriteTo(() => outgoing.TryAdd(data));
         }
 
         public override void Close()
         {
             base.Close();
+            outgoing.CompleteAdding();
             port.Dispose();
         }
     }
