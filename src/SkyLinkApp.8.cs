@@ -284,11 +284,12 @@ namespace SkyLinkApp
 
         /// <summary>
         /// A user's click turns transmit off on every channel, or on again. The check that
-        /// handleMaskedHopTableCfgDataMessage sets for a received table leaves the table as it is.
+        /// handleMaskedHopTableCfgDataMessage sets for a received table agrees with the table's
+        /// Tx enables, so it leaves the table as it is.
         /// </summary>
         private void txOffCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            if (txOffCheckBox.Focused)
+            if (txOffCheckBox.Checked == hopTable.Any(h => h.txEn))
             {
                 changeHopTableEntries(i => true, h => h.txEn = !txOffCheckBox.Checked);
             }

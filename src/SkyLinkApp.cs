@@ -510,6 +510,8 @@ namespace SkyLinkApp
                 hoppingTableGridView.Columns[4].Visible = false;
             }
             DataGGridView1.DataSource = maskOverrideTable;
+            // The window opens in its normal look; diagnostic controls appear on the logo double-click.
+            updateHiddenModeControls();
 
             // Puts both local and remote display groups into their timed-out state at startup, so
             // the form shows no stale values before the first message arrives.

@@ -244,6 +244,7 @@ namespace SkyLinkApp
 			this.operationalModeTextBox.Size = new System.Drawing.Size(113, 20);
 			this.operationalModeTextBox.TabIndex = 21;
 			this.routeControlToRemote.AutoSize = true;
+			this.routeControlToRemote.Checked = true;
 			this.routeControlToRemote.Location = new System.Drawing.Point(9, 92);
 			this.routeControlToRemote.Name = "routeControlToRemote";
 			this.routeControlToRemote.Size = new System.Drawing.Size(142, 17);

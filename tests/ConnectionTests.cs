@@ -35,6 +35,21 @@ namespace SkyLinkApp.Tests
         }
 
         [Fact]
+        public void LinkMovedToAPortWithoutARadioClearsTheValues()
+        {
+            using (var window = new Window())
+            using (var radio = new Radio())
+            {
+                window.ConnectTcp(radio.Port);
+                Ui.WaitFor(() => Counting(window, "groundTxFrameCountLabel"), "status");
+                window.Invoke(form => window.Get<Control>("comIPPortTextBox").Text = "1");
+                Ui.WaitFor(() => window.Get<Label>("groundTxFrameCountLabel").Text == "---", "the values to clear", 6000);
+                Assert.Equal(Color.Red, Ui.Invoke(() => window.Get<Button>("priGroundRadioLinkStatusLED").BackColor));
+                Assert.Equal(Color.Red, Ui.Invoke(() => window.Get<Button>("comPortStatusLED").BackColor));
+            }
+        }
+
+        [Fact]
         public void UdpLearnsTheRadioAddressFromWhatArrives()
         {
             using (var window = new Window())

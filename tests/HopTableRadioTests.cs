@@ -46,6 +46,11 @@ namespace SkyLinkApp.Tests
                 window.ConnectTcp(radio.Port);
                 window.SetDiagnosticMode();
                 GenerateFromDeviceId(window);
+                window.Run("txDisableAllButton_Click", window.Form, EventArgs.Empty);
+                SaveAndGetBack(window, confirmed: true);
+                Assert.True(Ui.Invoke(() => window.Get<CheckBox>("txOffCheckBox").Checked));
+                // The box unticks for a table with Tx enables and leaves them as they came.
+                window.Run("txInvertButton_Click", window.Form, EventArgs.Empty);
                 window.Run("txDisableOddButton_Click", window.Form, EventArgs.Empty);
                 SaveAndGetBack(window, confirmed: true);
                 Assert.Equal(50, radio.StandIn.Remote.HopTable.Count(h => h.rxEnable));
@@ -100,11 +105,6 @@ namespace SkyLinkApp.Tests
                 Assert.Equal("1010101", Flags(h => h.txEn));
 
                 window.SetDiagnosticMode();
-                window.Invoke(form =>
-                {
-                    window.Get<TabControl>("configurationTab").SelectedTab = window.Get<TabPage>("ConfigTab");
-                    window.Get<CheckBox>("txOffCheckBox").Focus();
-                });
                 Ui.UserClick(window.Get<CheckBox>("txOffCheckBox"));
                 Assert.Equal("0000000", Flags(h => h.txEn));
                 Ui.UserClick(window.Get<CheckBox>("txOffCheckBox"));

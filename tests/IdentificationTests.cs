@@ -44,10 +44,11 @@ namespace SkyLinkApp.Tests
                 window.Invoke(form => window.Get<TabControl>("configurationTab").SelectedTab = window.Get<TabPage>("ConfigTab"));
                 TabPage prodTestTab = window.Get<TabPage>("prodTestTab");
                 bool Shown() => Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible && window.Get<TabControl>("configurationTab").TabPages.Contains(prodTestTab));
+                bool LoggingShown() => Ui.Invoke(() => window.Get<GroupBox>("groupBox5").Visible);
 
-                Assert.False(Shown());
+                Assert.False(Shown() || LoggingShown());
                 window.SetDiagnosticMode();
-                Assert.True(Shown());
+                Assert.True(Shown() && LoggingShown());
                 Assert.True(Ui.Invoke(() => window.Get<Button>("requestHopTableButton").Visible));
                 window.SetDiagnosticMode();
                 Assert.False(Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible || window.Get<TabControl>("configurationTab").TabPages.Contains(prodTestTab)));

@@ -79,15 +79,14 @@ namespace SkyLinkApp.Tests
             using (var radio = new Radio())
             {
                 window.ConnectTcp(radio.Port);
-                window.Invoke(form => window.Get<CheckBox>("routeControlToRemote").Checked = true);
-                Thread.Sleep(500); // lets the configuration that the box's refresh asks for arrive first
+                Assert.True(Ui.Invoke(() => window.Get<CheckBox>("routeControlToRemote").Checked));
                 window.Invoke(form => window.Get<ComboBox>("stationTypeCombobox").SelectedItem = ConfigReportMessage.StationType.Fixed);
                 window.Run("saveDeviceConfigButton_Click", window.Form, EventArgs.Empty);
                 Ui.WaitFor(() => radio.StandIn.Remote.Config.stationType == ConfigReportMessage.StationType.Fixed, "the remote configuration");
                 Assert.Equal(ConfigReportMessage.StationType.Ground, radio.StandIn.Local.Config.stationType);
 
                 window.Invoke(form => window.Get<CheckBox>("routeControlToRemote").Checked = false);
-                Thread.Sleep(500);
+                Thread.Sleep(500); // lets the configuration that the box's refresh asks for arrive first
                 window.Invoke(form => window.Get<ComboBox>("stationTypeCombobox").SelectedItem = ConfigReportMessage.StationType.Mobile);
                 window.Run("saveDeviceConfigButton_Click", window.Form, EventArgs.Empty);
                 Ui.WaitFor(() => radio.StandIn.Local.Config.stationType == ConfigReportMessage.StationType.Mobile, "the local configuration");
