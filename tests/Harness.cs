@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using RadioStandIn;
@@ -21,23 +22,49 @@ namespace SkyLinkApp.Tests
     {
         static readonly Control marshal;
 
+        /// <summary>
+        /// Xvfb resets when its last client leaves, and under Mono GDI+ opens and closes a display
+        /// connection just before Windows Forms opens its own; a connection that comes during the
+        /// reset is dropped and Windows Forms cannot start. This one is held for the whole run.
+        /// </summary>
+        static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
+
+        [DllImport("libX11.so.6")]
+        static extern IntPtr XOpenDisplay(IntPtr name);
+
         static Ui()
         {
             var ready = new ManualResetEventSlim();
             Control created = null;
+            Exception failure = null;
             var thread = new Thread(() =>
             {
                 // An exception on this thread is reported and the loop goes on serving later tests.
                 Application.ThreadException += (sender, e) => Console.WriteLine("UI thread: " + e.Exception);
-                created = new Control();
-                created.CreateControl();
-                ready.Set();
+                try
+                {
+                    created = new Control();
+                    created.CreateControl();
+                }
+                catch (Exception exception)
+                {
+                    // The test host ends a thread's unhandled exception silently; the tests report it.
+                    failure = exception;
+                    return;
+                }
+                finally
+                {
+                    ready.Set();
+                }
                 Application.Run();
             })
             { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            ready.Wait();
+            if (!ready.Wait(30000) || failure != null)
+            {
+                throw new InvalidOperationException("The UI thread did not start: " + (failure?.ToString() ?? "no window within 30 s"));
+            }
             marshal = created;
         }
 

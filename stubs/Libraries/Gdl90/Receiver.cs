@@ -249,11 +249,14 @@ namespace Gdl90
     /// Mono's SerialPort.Open fails on a pseudo-terminal, so the device file is opened directly and
     /// its speed and raw mode are set with stty. Reads time out after 0.1 s so Close ends the thread.
     /// Frames are written by a thread of their own: like a UART, a write never waits for the other
-    /// side to read, and frames beyond 64 waiting are dropped.
+    /// side to read. While nobody reads, at most 64 frames wait and a new one pushes out the oldest,
+    /// so an answer is never lost behind stale frames. Reading and writing each have their own
+    /// stream: a Mono FileStream is not safe for two threads, and one shared between the reader and
+    /// the writer sent some frames twice and lost others.
     /// </summary>
     public class SerialReceiver : Receiver
     {
-        readonly FileStream port;
+        readonly FileStream input, output;
         readonly BlockingCollection<byte[]> outgoing = new BlockingCollection<byte[]>(64);
 
         public SerialReceiver(string portName, int baudRate, bool raw)
@@ -269,17 +272,18 @@ namespace Gdl90
             {
                 throw new IOException($"Cannot open {portName}: {error}");
             }
-            port = new FileStream(portName, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            input = new FileStream(portName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            output = new FileStream(portName, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             var buffer = new byte[4096];
-            StartReading(() => Received(buffer, port.Read(buffer, 0, buffer.Length)));
+            StartReading(() => Received(buffer, input.Read(buffer, 0, buffer.Length)));
             new Thread(() =>
             {
                 foreach (byte[] data in outgoing.GetConsumingEnumerable())
                 {
                     try
                     {
-                        port.Write(data, 0, data.Length);
-                        port.Flush();
+                        output.Write(data, 0, data.Length);
+                        output.Flush();
                     }
                     catch (Exception exception)
                     {
@@ -292,14 +296,21 @@ namespace Gdl90
 
         public override void Write(byte[] data)
         {
-            WriteTo(() => outgoing.TryAdd(data));
+            WriteTo(() =>
+            {
+                while (!outgoing.TryAdd(data))
+                {
+                    outgoing.TryTake(out byte[] oldest);
+                }
+            });
         }
 
         public override void Close()
         {
             base.Close();
             outgoing.CompleteAdding();
-            port.Dispose();
+            input.Dispose();
+            output.Dispose();
         }
     }
 }
