@@ -43,9 +43,10 @@ namespace SkyLinkApp.Tests
                 window.ConnectTcp(radio.Port);
                 Ui.WaitFor(() => Counting(window, "groundTxFrameCountLabel"), "status");
                 window.Invoke(form => window.Get<Control>("comIPPortTextBox").Text = "1");
-                Ui.WaitFor(() => window.Get<Label>("groundTxFrameCountLabel").Text == "---", "the values to clear", 6000);
-                Assert.Equal(Color.Red, Ui.Invoke(() => window.Get<Button>("priGroundRadioLinkStatusLED").BackColor));
-                Assert.Equal(Color.Red, Ui.Invoke(() => window.Get<Button>("comPortStatusLED").BackColor));
+                // The timeout clears the values and then turns the LEDs red on a thread of its own.
+                Ui.WaitFor(() => window.Get<Label>("groundTxFrameCountLabel").Text == "---"
+                    && window.Get<Button>("priGroundRadioLinkStatusLED").BackColor == Color.Red
+                    && window.Get<Button>("comPortStatusLED").BackColor == Color.Red, "the values to clear and the LEDs to turn red", 6000);
             }
         }
 
