@@ -281,7 +281,7 @@ namespace SkyLinkApp
                 // Send configuration to ground device
                 tempTestConfig.framerMTU = decimal.ToByte(groundRadio.maxMTU);
                 // decimal.ToByte throws OverflowException when maxMTU is outside 0 to 255. That
-                // exception lands in the catch, which logs it without calling UpdatePassFail.
+                // exception lands in the catch, which logs it and shows FAILED.
                 groundConnection.SendConfigurationToSkyLink(tempTestConfig);
                 Thread.Sleep(100);
 
@@ -498,9 +498,9 @@ namespace SkyLinkApp
             }
             catch (Exception ex)
             {
-                // An exception only logs its text. The label is left at whatever state it last
-                // held.
+                // An exception logs its text and fails the run.
                 this.UpdateStatusList(ex.ToString());
+                this.UpdatePassFail(false);
             }
             finally
             {

@@ -319,7 +319,7 @@ namespace SkyLinkApp
             // advertised total.
             if (reportMessage.firstHopChannelIndex + reportMessage.numHopChannelsInMsg < reportMessage.totalNumHopChannels)
             {
-                RequestHopTableFromDevice(reportMessage.numHopChannelsInMsg, reportMessage.tableID);
+                RequestHopTableFromDevice((byte)(reportMessage.firstHopChannelIndex + reportMessage.numHopChannelsInMsg), reportMessage.tableID);
             }
         }
         private void handleHopTableReportV2Message(object sender, HopTableReportV2Message reportMessage)

@@ -590,7 +590,7 @@ namespace SkyLinkApp
 					hopTableFile = jsonObj.ToObject<HopTableFile>(settings);
 				}
 			}
-			catch (Exception exception) when (exception is IOException || exception is Newtonsoft.Json.JsonSerializationException)
+			catch (Exception exception) when (exception is IOException || exception is Newtonsoft.Json.JsonException)
 			{
 				MessageBox.Show($"Failed to import hop table.\n\nReason: {exception.Message}",
 					"Load Failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);

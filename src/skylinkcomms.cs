@@ -2,6 +2,7 @@ using Gdl90;
 using Gdl90.SkyLink;
 using static Gdl90.SkyLink.ConfigReportMessage;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
@@ -24,14 +25,14 @@ namespace SkyLinkApp
         private COM_MODE comMode;
         private System.Windows.Forms.Form guiForm;
         private Gdl90.Receiver gdl90Receiver;
-        private readonly Queue<DeviceConfig> deviceConfigQueue = new Queue<DeviceConfig>();
-        private readonly Queue<IdentificationMessage> deviceIdentQueue = new Queue<IdentificationMessage>();
-        private readonly Queue<Byte> hopTableRequestQueue = new Queue<byte>();
-        private readonly Queue<StatusMessage> statusMessageQueue = new Queue<StatusMessage>();
+        private readonly ConcurrentQueue<DeviceConfig> deviceConfigQueue = new ConcurrentQueue<DeviceConfig>();
+        private readonly ConcurrentQueue<IdentificationMessage> deviceIdentQueue = new ConcurrentQueue<IdentificationMessage>();
+        private readonly ConcurrentQueue<Byte> hopTableRequestQueue = new ConcurrentQueue<byte>();
+        private readonly ConcurrentQueue<StatusMessage> statusMessageQueue = new ConcurrentQueue<StatusMessage>();
         private string currentPort, currentBaudrate;
         /// <summary>
         /// Each request replaces its CountdownEvent with a new one of count 1, and the receive
-        /// handler signals whichever one is current.
+        /// handler signals whichever one is current while it is not yet set.
         /// </summary>
         private CountdownEvent hopTableTransferCount, configurationReplyCount, identificationReplyCount, statusMessageCount;
         private List<HopElement> newHopTable;
@@ -128,6 +129,7 @@ namespace SkyLinkApp
             configurationReplyCount = new CountdownEvent(1);
             RequestConfigMessage m = new RequestConfigMessage();
             deviceConfig = null;            
+            while (deviceConfigQueue.TryDequeue(out _)) { }
             gdl90Receiver?.Write(Gdl90.Frame.FrameMessage(m));
 
             configurationReplyCount.Wait(5000);
@@ -139,7 +141,7 @@ namespace SkyLinkApp
             }
             else
             {
-                deviceConfig = deviceConfigQueue.Dequeue();
+                deviceConfigQueue.TryDequeue(out deviceConfig);
                 return true;
             }
         }
@@ -149,6 +151,7 @@ namespace SkyLinkApp
             identificationReplyCount = new CountdownEvent(1);
             Gdl90.RequestMessage m = new Gdl90.RequestMessage(Gdl90.Message.Id.Ident);
             idMsg = null;
+            while (deviceIdentQueue.TryDequeue(out _)) { }
             gdl90Receiver?.Write(Gdl90.Frame.FrameMessage(m));
             // Waits at most 2 seconds for the identification reply.
             identificationReplyCount.Wait(2000);
@@ -158,7 +161,7 @@ namespace SkyLinkApp
             }
             else
             {
-                idMsg = deviceIdentQueue.Dequeue();
+                deviceIdentQueue.TryDequeue(out idMsg);
             }
             return true;
         }
@@ -173,6 +176,7 @@ namespace SkyLinkApp
             Boolean retval = false;
             hopTableTransferCount = new CountdownEvent(1);
             this.newHopTable = newHopTable;
+            while (hopTableRequestQueue.TryDequeue(out _)) { }
 
             SendHopTableSection(0, tableID, radioFrequencyOffset);
             hopTableTransferCount.Wait(2000);
@@ -182,7 +186,7 @@ namespace SkyLinkApp
                 return false;
             }
 
-            byte lastChannelRequested = hopTableRequestQueue.Dequeue();
+            hopTableRequestQueue.TryDequeue(out byte lastChannelRequested);
             // Re-arms the same event to count 1 for the second reply.
             hopTableTransferCount.Reset();
             SendHopTableSection(lastChannelRequested, tableID, radioFrequencyOffset);
@@ -193,7 +197,7 @@ namespace SkyLinkApp
                 return false;
             }
 
-            lastChannelRequested = hopTableRequestQueue.Dequeue();
+            hopTableRequestQueue.TryDequeue(out lastChannelRequested);
             if (lastChannelRequested == 50)
             {
                 retval = true;
@@ -246,7 +250,7 @@ namespace SkyLinkApp
             }
             else
             {
-                statusMessage = statusMessageQueue.Dequeue();
+                statusMessageQueue.TryDequeue(out statusMessage);
                 retVal = true;
             }
             return retVal;
@@ -264,9 +268,9 @@ namespace SkyLinkApp
                 case Gdl90.Message.Id.Ident:
                     IdentificationMessage identMsg = new IdentificationMessage(message);
                     // Identification and config replies are queued whenever they arrive, whether
-                    // or not a request is waiting.
+                    // or not a request is waiting. The next request drops what is queued.
                     deviceIdentQueue.Enqueue(identMsg);
-                    identificationReplyCount?.Signal();
+                    if (identificationReplyCount?.IsSet == false) identificationReplyCount.Signal();
                     break;
 
                 case Gdl90.Message.Id.Skylink:
@@ -305,13 +309,13 @@ namespace SkyLinkApp
                         case Gdl90.SkyLink.Message.SubType.CONFIG_REPORT:
                             ConfigReportMessage configRcpt = new ConfigReportMessage(skyLink);
                             deviceConfigQueue.Enqueue(configRcpt.deviceConfig);
-                            configurationReplyCount?.Signal();
+                            if (configurationReplyCount?.IsSet == false) configurationReplyCount.Signal();
                             break;
 
                         case Gdl90.SkyLink.Message.SubType.REQUEST_HOPTABLE:
                             Gdl90.SkyLink.RequestHopTableMessage requestHopTableMsg = new Gdl90.SkyLink.RequestHopTableMessage(skyLink);
                             hopTableRequestQueue.Enqueue(requestHopTableMsg.firstHopChannelRequested);
-                            hopTableTransferCount?.Signal();
+                            if (hopTableTransferCount?.IsSet == false) hopTableTransferCount.Signal();
                             break;
                     }
                     break;

@@ -1,4 +1,7 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Gdl90;
 using Gdl90.SkyLink;
 using Xunit;
@@ -39,6 +42,38 @@ namespace SkyLinkApp.Tests
 
                     Assert.True(comms.GetIdentificationFromSkyLink(out IdentificationMessage identification));
                     Assert.Equal(0x01000000A1UL, identification.DeviceIds[0].SerialNumber);
+                }
+                finally
+                {
+                    comms.ClosePort();
+                }
+            }
+        }
+
+        [Fact]
+        public void RepliesNobodyWaitsForRaiseNoError()
+        {
+            using (var pty = new PtyPair())
+            using (var radio = new Radio("--serial", pty.RadioEnd))
+            {
+                var comms = new SkyLinkComms(null, pty.ProgramEnd, "115200");
+                Assert.True(comms.OpenPort());
+                try
+                {
+                    var receiver = Ui.Private<Receiver>(comms, "gdl90Receiver");
+                    var errors = new List<Exception>();
+                    receiver.ErrorEvent += (sender, e) => errors.Add(e.Exception);
+                    HopElement.GenerateDefaultHopTable(out List<HopElement> table, HopElement.RegionList.USA);
+                    Assert.True(comms.GetIdentificationFromSkyLink(out _));
+                    Assert.True(comms.GetConfigurationFromSkyLink(out _));
+                    Assert.True(comms.SentHopTabletoSkyLink(table, Gdl90.SkyLink.Message.HopTableType.Static, 0));
+
+                    // The same requests once more, with every caller already answered.
+                    receiver.Write(Frame.FrameMessage(new Gdl90.RequestMessage(Gdl90.Message.Id.Ident)));
+                    receiver.Write(Frame.FrameMessage(new RequestConfigMessage()));
+                    Ui.Call(comms, "SendHopTableSection", (byte)0, Gdl90.SkyLink.Message.HopTableType.Static, 0UL);
+                    Ui.WaitFor(() => new[] { "deviceIdentQueue", "deviceConfigQueue", "hopTableRequestQueue" }.All(queue => Ui.Private<ICollection>(comms, queue).Count == 1), "the three replies");
+                    Assert.Empty(errors);
                 }
                 finally
                 {

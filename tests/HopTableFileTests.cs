@@ -31,7 +31,7 @@ namespace SkyLinkApp.Tests
         }
 
         [Fact]
-        public void HopTableFileOfAnotherVersionIsRefused()
+        public void HopTableFileOfAnotherVersionOrNotAnObjectIsRefused()
         {
             using (var window = new Window())
             {
@@ -40,6 +40,10 @@ namespace SkyLinkApp.Tests
                 window.Click("fileLoadHoppingTableButton_Click");
                 Ui.AnswerFileDialog(path);
                 Assert.Contains("Invalid or missing file version.", Ui.CloseMessageBox());
+                File.WriteAllText(path, "[ { \"Version\": 1, \"Entries\": [] } ]");
+                window.Click("fileLoadHoppingTableButton_Click");
+                Ui.AnswerFileDialog(path);
+                Assert.Contains("Failed to import hop table.", Ui.CloseMessageBox());
                 Assert.Equal("N/A", window.Text("inputFilenameLabel"));
             }
         }

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Gdl90.SkyLink;
 using Xunit;
 
 namespace SkyLinkApp.Tests
@@ -60,6 +61,10 @@ namespace SkyLinkApp.Tests
                 window.Run("txDisableAllButton_Click", window.Form, EventArgs.Empty);
                 window.Run("txInvertButton_Click", window.Form, EventArgs.Empty);
                 SaveAndGetBack(window, confirmed: true);
+                // A table of three sections comes back whole and in order.
+                radio.StandIn.Remote.HopTable = Enumerable.Range(0, 75).Select(i => new MaskedHopTableCfgDataMessage.MaskedHopEntry { frequency_hz = 15000000, syncWord = (uint)i }).ToList();
+                window.Run("requestHopTableButton_Click", window.Form, EventArgs.Empty);
+                Ui.WaitFor(() => string.Join(",", Table(window).Select(h => h.Syncword)) == string.Join(",", Enumerable.Range(0, 75)), "75 entries from the radio in order");
 
                 window.Invoke(form => window.Get<CheckBox>("useHopTableV2CheckBox").Checked = true);
                 GenerateFromDeviceId(window);
