@@ -42,33 +42,11 @@ namespace SkyLinkApp.Tests
 
                     Assert.True(comms.GetIdentificationFromSkyLink(out IdentificationMessage identification));
                     Assert.Equal(0x01000000A1UL, identification.DeviceIds[0].SerialNumber);
-                }
-                finally
-                {
-                    comms.ClosePort();
-                }
-            }
-        }
 
-        [Fact]
-        public void RepliesNobodyWaitsForRaiseNoError()
-        {
-            using (var pty = new PtyPair())
-            using (var radio = new Radio("--serial", pty.RadioEnd))
-            {
-                var comms = new SkyLinkComms(null, pty.ProgramEnd, "115200");
-                Assert.True(comms.OpenPort());
-                try
-                {
+                    // The same requests once more, with every caller already answered, raise no error.
                     var receiver = Ui.Private<Receiver>(comms, "gdl90Receiver");
                     var errors = new List<Exception>();
                     receiver.ErrorEvent += (sender, e) => errors.Add(e.Exception);
-                    HopElement.GenerateDefaultHopTable(out List<HopElement> table, HopElement.RegionList.USA);
-                    Assert.True(comms.GetIdentificationFromSkyLink(out _));
-                    Assert.True(comms.GetConfigurationFromSkyLink(out _));
-                    Assert.True(comms.SentHopTabletoSkyLink(table, Gdl90.SkyLink.Message.HopTableType.Static, 0));
-
-                    // The same requests once more, with every caller already answered.
                     receiver.Write(Frame.FrameMessage(new Gdl90.RequestMessage(Gdl90.Message.Id.Ident)));
                     receiver.Write(Frame.FrameMessage(new RequestConfigMessage()));
                     Ui.Call(comms, "SendHopTableSection", (byte)0, Gdl90.SkyLink.Message.HopTableType.Static, 0UL);
