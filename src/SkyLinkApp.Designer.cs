@@ -778,10 +778,10 @@ namespace SkyLinkApp
             series4.Name = "Series1";
             this.groundRxFrameRateChart.Series.Add(series4);
             this.groundRxFrameRateChart.Size = new System.Drawing.Size(253, 94);
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
-            InitializeComponentPart5();
+            InitializeStatusTab();
+            InitializeMapTabAndMasks();
+            InitializeRadioConfiguration();
+            InitializeFormLayout();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace SkyLinkApp
         /// Series attach to their chart area by the name "ChartArea1". Queue charts fix Y at 0–100
         /// percent, while rate charts autoscale.
         /// </summary>
-        private void InitializeComponentPart3()
+        private void InitializeMapTabAndMasks()
         {
             ChartArea chartArea7 = new ChartArea();
             Series series7 = new Series();

@@ -7,7 +7,7 @@ namespace SkyLinkApp
 
     partial class SkyLinkApp
     {
-        private void InitializeComponentPart2()
+        private void InitializeStatusTab()
         {
             System.Windows.Forms.DataVisualization.Charting.ChartArea chartArea1 = new System.Windows.Forms.DataVisualization.Charting.ChartArea();
             System.Windows.Forms.DataVisualization.Charting.Series series1 = new System.Windows.Forms.DataVisualization.Charting.Series();

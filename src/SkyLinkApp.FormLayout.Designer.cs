@@ -2,7 +2,7 @@ namespace SkyLinkApp
 {
 	public partial class SkyLinkApp : System.Windows.Forms.Form
 	{
-		private void InitializeComponentPart5()
+		private void InitializeFormLayout()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SkyLinkApp));
 			this.label46.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
