@@ -132,7 +132,7 @@ namespace SkyLinkApp
             this.airborneQueueRxChart = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.label40 = new System.Windows.Forms.Label();
             this.airborneQueueTxChart = new System.Windows.Forms.DataVisualization.Charting.Chart();
-            this.configurationTab = new System.Windows.Forms.TabControl();
+            this.mainTabControl = new System.Windows.Forms.TabControl();
             this.statusTab = new System.Windows.Forms.TabPage();
             this.MapTab = new System.Windows.Forms.TabPage();
             this.remotePPSSyncLabel = new System.Windows.Forms.Label();
@@ -170,7 +170,7 @@ namespace SkyLinkApp
             this.saveTxRxMaskToDeviceButton = new System.Windows.Forms.Button();
             this.saveTxRxMaskToFile = new System.Windows.Forms.Button();
             this.loadTxRxMaskFromFileButton = new System.Windows.Forms.Button();
-            this.DataGGridView1 = new System.Windows.Forms.DataGridView();
+            this.maskOverrideGridView = new System.Windows.Forms.DataGridView();
             this.txRxMaskIndexColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.TxEnabled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.receiveEnabled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -181,7 +181,7 @@ namespace SkyLinkApp
             this.txOffCheckBox = new System.Windows.Forms.CheckBox();
             this.deviceIdInputTextBox = new System.Windows.Forms.TextBox();
             this.label71 = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.generateDeviceIdHopTableButton = new System.Windows.Forms.Button();
             this.inputFilenameLabel = new System.Windows.Forms.Label();
             this.hopFileLoadedLabel = new System.Windows.Forms.Label();
             this.rxMaskOps = new System.Windows.Forms.GroupBox();
@@ -276,8 +276,8 @@ namespace SkyLinkApp
             this.frequencyGroupBox = new System.Windows.Forms.GroupBox();
             this.frequencyUpDownNumeric = new System.Windows.Forms.NumericUpDown();
             this.label80 = new System.Windows.Forms.Label();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
+            this.setFrequencyButton = new System.Windows.Forms.Button();
+            this.getFrequencyButton = new System.Windows.Forms.Button();
             this.portTimer = new System.Windows.Forms.Timer(this.components);
             this.TestIcon = new System.Windows.Forms.PictureBox();
             this.pelviVelLogoPic = new System.Windows.Forms.PictureBox();
@@ -323,12 +323,12 @@ namespace SkyLinkApp
             ((System.ComponentModel.ISupportInitialize)(this.airborneTxDataRateChart)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.airborneQueueRxChart)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.airborneQueueTxChart)).BeginInit();
-            this.configurationTab.SuspendLayout();
+            this.mainTabControl.SuspendLayout();
             this.statusTab.SuspendLayout();
             this.MapTab.SuspendLayout();
             this.ConfigTab.SuspendLayout();
             this.maskOverrideGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.DataGGridView1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.maskOverrideGridView)).BeginInit();
             this.hopTableGroupBox.SuspendLayout();
             this.rxMaskOps.SuspendLayout();
             this.transmitMaskOps.SuspendLayout();

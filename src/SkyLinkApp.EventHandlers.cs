@@ -38,7 +38,7 @@ namespace SkyLinkApp
 			TestIcon.SetVisibleTS(hiddenMode);
 			//Mask section
 			maskOverrideGroupBox.SetVisibleTS(hiddenMode && localRadio.txRxMaskControlsEnable);
-			DataGGridView1.SetVisibleTS(hiddenMode);
+			maskOverrideGridView.SetVisibleTS(hiddenMode);
 			loadTxRxMaskFromFileButton.SetVisibleTS(hiddenMode);
 			saveTxRxMaskToFile.SetVisibleTS(hiddenMode);
 			generateDefaultMaskTable.SetVisibleTS(hiddenMode);
@@ -105,11 +105,11 @@ namespace SkyLinkApp
 			updateHiddenModeControls();
 			if (hiddenMode)
 			{
-				configurationTab.TabPages.Add(prodTestTab);
+				mainTabControl.TabPages.Add(prodTestTab);
 			}
 			else
 			{
-				configurationTab.TabPages.Remove(prodTestTab);
+				mainTabControl.TabPages.Remove(prodTestTab);
 			}
 		}
 
@@ -224,11 +224,11 @@ namespace SkyLinkApp
 		/// This method is called when the config tab is selected.  Requests initial
 		/// config values from the skyLink device.
 		/// </summary>
-		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+		private void mainTabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Config, hop table and mask requests are only sent when the config tab becomes the
 			// one selected, not on other tab changes.
-			if (configurationTab.SelectedIndex == configurationTab.TabPages.IndexOf(ConfigTab))
+			if (mainTabControl.SelectedIndex == mainTabControl.TabPages.IndexOf(ConfigTab))
 			{
 				// Request control port values
 				RequestConfigDataFromDevice();

@@ -349,7 +349,7 @@ namespace SkyLinkApp
         /// <summary>
         /// Saves the mask table to a JSON file.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void saveTxRxMaskToFile_Click(object sender, EventArgs e)
         {
             saveJsonFile(new MaskTableFile { Entries = maskOverrideTable, Uuid = Guid.NewGuid() }, "mask table");
         }
@@ -357,13 +357,13 @@ namespace SkyLinkApp
         /// <summary>
         /// Loads the mask table from a JSON file.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void loadTxRxMaskFromFileButton_Click(object sender, EventArgs e)
         {
             MaskTableFile maskTableFile = loadJsonFile<MaskTableFile>(MaskTableFile.RequiredVersion, "mask table", out string filename);
             if (maskTableFile != null)
             {
                 maskOverrideTable = new BindingList<MaskElement>(maskTableFile.Entries);
-                DataGGridView1.DataSource = maskOverrideTable;
+                maskOverrideGridView.DataSource = maskOverrideTable;
             }
         }
 

@@ -157,7 +157,7 @@ namespace SkyLinkApp
         private System.Windows.Forms.Label label40;
         private System.Windows.Forms.DataVisualization.Charting.Chart airborneQueueTxChart;
         private System.Windows.Forms.PictureBox pelviVelLogoPic;
-        private System.Windows.Forms.TabControl configurationTab;
+        private System.Windows.Forms.TabControl mainTabControl;
         private System.Windows.Forms.TabPage statusTab;
         private System.Windows.Forms.TabPage ConfigTab;
         private System.Windows.Forms.TabPage MapTab;
@@ -267,7 +267,7 @@ namespace SkyLinkApp
         private System.Windows.Forms.Label operationalModeLabel;
         private System.Windows.Forms.GroupBox operationalGroupBox;
         private System.Windows.Forms.Button getTxRxMaskFromDeviceButton;
-        private System.Windows.Forms.DataGridView DataGGridView1;
+        private System.Windows.Forms.DataGridView maskOverrideGridView;
         private System.Windows.Forms.Button saveTxRxMaskToDeviceButton;
         private System.Windows.Forms.Button saveTxRxMaskToFile;
         private System.Windows.Forms.Button loadTxRxMaskFromFileButton;
@@ -340,7 +340,7 @@ namespace SkyLinkApp
         private System.Windows.Forms.Label skyStationHwId;
         private System.Windows.Forms.Label skyStationFirmwareVersion;
         private System.Windows.Forms.Button radioFwUpdateButton;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button generateDeviceIdHopTableButton;
         private System.Windows.Forms.TextBox deviceIdInputTextBox;
         private System.Windows.Forms.Label label71;
         private System.Windows.Forms.CheckBox txOffCheckBox;
@@ -362,8 +362,8 @@ namespace SkyLinkApp
         private System.Windows.Forms.GroupBox frequencyGroupBox;
         private System.Windows.Forms.NumericUpDown frequencyUpDownNumeric;
         private System.Windows.Forms.Label label80;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button setFrequencyButton;
+        private System.Windows.Forms.Button getFrequencyButton;
         private System.Windows.Forms.Label remotePPSSyncLabel;
         private System.Windows.Forms.Label label82;
         private System.Windows.Forms.Label localPPSSyncLabel;
@@ -409,7 +409,7 @@ namespace SkyLinkApp
 
             // The production test form is hosted as a child control; TopLevel must be false before
             // a Form can be added to another control's Controls collection. The tab page is only
-            // populated here and is not added to configurationTab in this constructor.
+            // populated here and is not added to mainTabControl in this constructor.
             ProdTestForm prodTestTabControl = new ProdTestForm(this);
             prodTestTabControl.TopLevel = false;
             prodTestTabControl.Visible = true;
@@ -493,8 +493,8 @@ namespace SkyLinkApp
             maskOverrideTable = new BindingList<MaskElement>();
             // Only the Tx-enabled and index columns get a property mapping here; the DataSource is
             // assigned after the column visibility setup below.
-            DataGGridView1.Columns["TxEnabled"].DataPropertyName = "transmitEnabled";
-            DataGGridView1.Columns["txRxMaskIndexColumn"].DataPropertyName = "index";
+            maskOverrideGridView.Columns["TxEnabled"].DataPropertyName = "transmitEnabled";
+            maskOverrideGridView.Columns["txRxMaskIndexColumn"].DataPropertyName = "index";
 
             // The Tx/Rx mask columns (indices 3 and 4) of the hopping grid appear only when
             // channel masking is checked and hiddenMode is true; hiddenMode starts false, so they
@@ -509,7 +509,7 @@ namespace SkyLinkApp
                 hoppingTableGridView.Columns[3].Visible = false;
                 hoppingTableGridView.Columns[4].Visible = false;
             }
-            DataGGridView1.DataSource = maskOverrideTable;
+            maskOverrideGridView.DataSource = maskOverrideTable;
             // The window opens in its normal look; diagnostic controls appear on the logo double-click.
             updateHiddenModeControls();
 

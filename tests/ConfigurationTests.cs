@@ -45,7 +45,7 @@ namespace SkyLinkApp.Tests
                 using (var window = new Window())
                 {
                     window.ConnectTcp(radio.Port);
-                    window.Invoke(form => window.Get<TabControl>("configurationTab").SelectedTab = window.Get<TabPage>("ConfigTab"));
+                    window.Invoke(form => window.Get<TabControl>("mainTabControl").SelectedTab = window.Get<TabPage>("ConfigTab"));
                     Ui.WaitFor(() => Shown(window) == "Fixed,9600,38400,TTL0,200,True", "the configuration on a fresh connection");
                 }
             }

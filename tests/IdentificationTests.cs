@@ -41,9 +41,9 @@ namespace SkyLinkApp.Tests
         {
             using (var window = new Window())
             {
-                window.Invoke(form => window.Get<TabControl>("configurationTab").SelectedTab = window.Get<TabPage>("ConfigTab"));
+                window.Invoke(form => window.Get<TabControl>("mainTabControl").SelectedTab = window.Get<TabPage>("ConfigTab"));
                 TabPage prodTestTab = window.Get<TabPage>("prodTestTab");
-                bool Shown() => Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible && window.Get<TabControl>("configurationTab").TabPages.Contains(prodTestTab));
+                bool Shown() => Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible && window.Get<TabControl>("mainTabControl").TabPages.Contains(prodTestTab));
                 bool LoggingShown() => Ui.Invoke(() => window.Get<GroupBox>("groupBox5").Visible);
 
                 Assert.False(Shown() || LoggingShown());
@@ -51,7 +51,7 @@ namespace SkyLinkApp.Tests
                 Assert.True(Shown() && LoggingShown());
                 Assert.True(Ui.Invoke(() => window.Get<Button>("requestHopTableButton").Visible));
                 window.SetDiagnosticMode();
-                Assert.False(Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible || window.Get<TabControl>("configurationTab").TabPages.Contains(prodTestTab)));
+                Assert.False(Ui.Invoke(() => window.Get<GroupBox>("testModeSettingGroupBox").Visible || window.Get<TabControl>("mainTabControl").TabPages.Contains(prodTestTab)));
             }
         }
     }

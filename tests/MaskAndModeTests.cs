@@ -55,17 +55,17 @@ namespace SkyLinkApp.Tests
                 string path = Temp.File(".json");
                 EditDefaultMasks(window);
                 string edited = Flags(window);
-                window.Click("button1_Click");
+                window.Click("saveTxRxMaskToFile_Click");
                 Ui.AnswerFileDialog(path);
                 Ui.WaitFor(() => File.Exists(path) && new FileInfo(path).Length > 0, "the mask file");
 
                 window.Run("generateDefaultMaskTable_Click", window.Form, EventArgs.Empty);
-                window.Click("button2_Click");
+                window.Click("loadTxRxMaskFromFileButton_Click");
                 Ui.AnswerFileDialog(path);
                 Ui.WaitFor(() => Flags(window) == edited, "the masks from the file");
 
                 File.WriteAllText(path, "{ \"Version\": 1 }");
-                window.Click("button2_Click");
+                window.Click("loadTxRxMaskFromFileButton_Click");
                 Ui.AnswerFileDialog(path);
                 Assert.Contains("Entries", Ui.CloseMessageBox());
                 Assert.Equal(edited, Flags(window));
