@@ -15,7 +15,7 @@ namespace SkyLinkApp
         private static PropertyInfo[] linkStatsProperties;
         private static PropertyInfo[] dataSourceProperties;
 
-        public static bool Initalize(string path)
+        public static bool Initialize(string path)
         {
             FilePath = path;
             writer = new StreamWriter(FilePath);
@@ -46,7 +46,7 @@ namespace SkyLinkApp
         public static void AddReport(DateTime timestamp, SKYLINK_STATS localStats, SKYLINK_STATS remoteStats,
             SkylinkStatsDataSource localDataSource, SkylinkStatsDataSource remoteDataSource)
         {
-            // Reports made before Initalize are dropped without notice.
+            // Reports made before Initialize are dropped without notice.
             if (csvStream == null) return;
 
             try

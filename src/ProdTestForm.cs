@@ -237,7 +237,7 @@ namespace SkyLinkApp
                     groundDeviceIdTextBox.SetTextTS(String.Format("0x{0:X10}", identificationMessageGround.DeviceIds[0].SerialNumber));
 
                     // Assigned the connected device to the correct radio
-                    SkyLinkApp.SkyLinkAppGetRadioType((SkyLinkApp.Radio.Type)((identificationMessageGround.DeviceIds[0].SerialNumber & 0xFF00000000) >> 32), out groundRadio);
+                    SkyLinkApp.GetRadioType((SkyLinkApp.Radio.Type)((identificationMessageGround.DeviceIds[0].SerialNumber & 0xFF00000000) >> 32), out groundRadio);
                 }
                 this.mainGuiForm.Update();
                 Thread.Sleep(150);
@@ -250,7 +250,7 @@ namespace SkyLinkApp
                     airborneDeviceIdTextBox.SetTextTS(String.Format("0x{0:X10}", identificationMessageAir.DeviceIds[0].SerialNumber));
 
                     // Assigned the connected device to the correct radio
-                    SkyLinkApp.SkyLinkAppGetRadioType((SkyLinkApp.Radio.Type)((identificationMessageAir.DeviceIds[0].SerialNumber & 0xFF00000000) >> 32), out airborneRadio);
+                    SkyLinkApp.GetRadioType((SkyLinkApp.Radio.Type)((identificationMessageAir.DeviceIds[0].SerialNumber & 0xFF00000000) >> 32), out airborneRadio);
                 }
 
                 // Compatibility is checked before either unit is written to, so a mismatched pair
@@ -346,7 +346,7 @@ namespace SkyLinkApp
                 }
 
                 // send hop table to ground device
-                if (!(groundConnection.SentHopTabletoSkyLink(statichoptable, 
+                if (!(groundConnection.SendHopTableToSkyLink(statichoptable, 
                     Gdl90.SkyLink.Message.HopTableType.Static, 
                     groundRadio.radioFrequencyOffset)))
                 {
@@ -359,7 +359,7 @@ namespace SkyLinkApp
                 Thread.Sleep(150);
 
                 // send hop table to airborne device
-                if (!(airborneConnection.SentHopTabletoSkyLink(statichoptable, 
+                if (!(airborneConnection.SendHopTableToSkyLink(statichoptable, 
                     Gdl90.SkyLink.Message.HopTableType.Static, 
                     airborneRadio.radioFrequencyOffset)))
                 {

@@ -707,13 +707,13 @@ namespace SkyLinkApp
 					if (File.Exists(filename))
 					{
 						// Verify that the user wants to overwrite the file
-						var Confirmcheck = MessageBox.Show(
+						var confirmResult = MessageBox.Show(
 							$"{filename} already exists.\n" +
 							"Do you want to replace it?",
 							"Confirm Save As",
 							MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
 
-						if (Confirmcheck == DialogResult.No)
+						if (confirmResult == DialogResult.No)
 						{
 							return;
 						}
@@ -742,11 +742,11 @@ namespace SkyLinkApp
 
 				if (kmlLoggingRadioButton.Checked == true)
 				{
-					KmlLog.Initalize(filename);
+					KmlLog.Initialize(filename);
 				}
 				if (csvLoggingRadioButton.Checked == true)
 				{
-					CsvLog.Initalize(filename);
+					CsvLog.Initialize(filename);
 				}
 
 				// Log settings are locked while logging runs, so the stop branch closes the same

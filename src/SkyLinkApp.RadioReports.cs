@@ -386,7 +386,7 @@ namespace SkyLinkApp
             HopTableReportV2Message reportMessage = new HopTableReportV2Message();
             reportMessage.tableID = Gdl90.SkyLink.Message.HopTableType.NetworkHopTable;
             int idx = 0;
-            foreach (HopElement DataElement in newHopTable)
+            foreach (HopElement element in newHopTable)
             {
                 // Channel and sync word come from the static HopElement tables at the same
                 // position, not from the list element. Only the list length decides how many slots

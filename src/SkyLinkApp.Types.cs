@@ -174,7 +174,7 @@ namespace SkyLinkApp
         /// The radio class for a type read from a serial number; a type this program does not know
         /// gives an UnknownRadio.
         /// </summary>
-        public static void SkyLinkAppGetRadioType(Radio.Type type, out Radio radio)
+        public static void GetRadioType(Radio.Type type, out Radio radio)
         {
             switch (type)
             {

@@ -7,7 +7,7 @@ using SharpKml.Engine;
 namespace SkyLinkApp
 {
     /// <summary>
-    /// Keeps one KML document in static fields. Initalize must run before AddReport, or reports are
+    /// Keeps one KML document in static fields. Initialize must run before AddReport, or reports are
     /// dropped, and calling it again discards everything logged so far.
     /// </summary>
     class KmlLog
@@ -97,7 +97,7 @@ namespace SkyLinkApp
             RemoteStyleMap.Add(new SharpKml.Dom.Pair() { State = SharpKml.Dom.StyleState.Highlight, StyleUrl = new Uri(@"#RemoteActiveReportStyle", UriKind.Relative) });
         }
 
-        public static void Initalize(string path)
+        public static void Initialize(string path)
         {
             FilePath = path;
 
@@ -185,7 +185,7 @@ stats.RxFrameMaxQueueDepth)
 
         public static void WriteOut()
         {
-            // Does nothing before Initalize. Each call rewrites the whole file, replacing what was
+            // Does nothing before Initialize. Each call rewrites the whole file, replacing what was
             // there.
             if (Root == null || FilePath == null) return;
 

@@ -171,7 +171,7 @@ namespace SkyLinkApp
         /// and that section is sent. A final request for index 50 means the whole table was
         /// accepted. With 50 entries this sends 0–24, then 25–49, then expects 50.
         /// </summary>
-        public Boolean SentHopTabletoSkyLink(List<HopElement> newHopTable, Gdl90.SkyLink.Message.HopTableType tableID, ulong radioFrequencyOffset)
+        public Boolean SendHopTableToSkyLink(List<HopElement> newHopTable, Gdl90.SkyLink.Message.HopTableType tableID, ulong radioFrequencyOffset)
         {
             Boolean retval = false;
             hopTableTransferCount = new CountdownEvent(1);

@@ -34,7 +34,7 @@ namespace SkyLinkApp.Tests
                     Assert.Equal(config, readBack);
 
                     HopElement.GenerateDefaultHopTable(out List<HopElement> table, HopElement.RegionList.USA);
-                    Assert.True(comms.SentHopTabletoSkyLink(table, Gdl90.SkyLink.Message.HopTableType.Static, 0));
+                    Assert.True(comms.SendHopTableToSkyLink(table, Gdl90.SkyLink.Message.HopTableType.Static, 0));
                     Assert.Equal(50, radio.StandIn.Local.HopTable.Count);
 
                     Assert.True(comms.GetStatusFromSkyLink(out StatusMessage status));
