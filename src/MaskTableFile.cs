@@ -41,7 +41,7 @@ namespace SkyLinkApp
             maskTable = new List<MaskElement>();
             maskTable.Clear();
 
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < HopElement.NUM_HOPS; i++)
             {
                 maskElement = new MaskElement(true, true, i);
                 maskTable.Add(maskElement);

@@ -339,7 +339,7 @@ namespace SkyLinkApp
                 if ( groundRadio.hopTableControlsEnable == false && airborneRadio.hopTableControlsEnable == false)
                 {
                     statichoptable.Clear();
-                    for (int hopindex = 0; hopindex < 50; hopindex++)
+                    for (int hopindex = 0; hopindex < HopElement.NUM_HOPS; hopindex++)
                     {
                         statichoptable.Add(new HopElement(groundRadio.radioMinFrequency, 0, true, true, hopindex));
                     }

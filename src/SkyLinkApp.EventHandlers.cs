@@ -450,7 +450,7 @@ namespace SkyLinkApp
 				// Radios without hop table controls get a table of 50 identical entries at the
 				// chosen frequency, with offset 0 and both tx and rx enabled, so the same send
 				// path can be used.
-				for (int index = 0; index < 50; index++)
+				for (int index = 0; index < HopElement.NUM_HOPS; index++)
 				{
 					hopTable?.Add(new HopElement(frequencySelection, 0, true, true, index));
 				}
@@ -459,7 +459,7 @@ namespace SkyLinkApp
 
 			// Tables over 50 entries only raise a warning here; the whole list is still passed to
 			// the send call below.
-			if (hopTable?.Count > 50)
+			if (hopTable?.Count > HopElement.NUM_HOPS)
 			{
 				MessageBox.Show("Hopping Table Too Large and will be truncated", "Attention!", MessageBoxButtons.OK);
 			}

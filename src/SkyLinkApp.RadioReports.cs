@@ -417,7 +417,7 @@ namespace SkyLinkApp
                 numHopTableMsgs--;
             }
             // Requests that start at index 50 or above are ignored and get no reply.
-            if (requestMessage.firstHopChannelRequested < 50)
+            if (requestMessage.firstHopChannelRequested < HopElement.NUM_HOPS)
             {
                 // A copy of the table is sent, so later edits to hopTable do not affect the list
                 // being transmitted.
@@ -507,7 +507,7 @@ namespace SkyLinkApp
 
             // Exactly 50 mask entries are read, so both mask tables in the message must hold at
             // least 50.
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < HopElement.NUM_HOPS; i++)
             {
                 maskOverrideTable.Add(new MaskElement(reportMessage.txMaskTable[i].enabled, reportMessage.rxMaskTable[i].enabled, i));
             }

@@ -198,7 +198,7 @@ namespace SkyLinkApp
             }
 
             hopTableRequestQueue.TryDequeue(out lastChannelRequested);
-            if (lastChannelRequested == 50)
+            if (lastChannelRequested == HopElement.NUM_HOPS)
             {
                 retval = true;
             }
