@@ -36,15 +36,11 @@ namespace SkyLinkApp
         /// </summary>
         public static void GenerateDefaultMaskTable(out List<MaskElement> maskTable)
         {
-            MaskElement maskElement;
-
             maskTable = new List<MaskElement>();
-            maskTable.Clear();
 
             for (int i = 0; i < HopElement.NUM_HOPS; i++)
             {
-                maskElement = new MaskElement(true, true, i);
-                maskTable.Add(maskElement);
+                maskTable.Add(new MaskElement(true, true, i));
             }
         }
     }

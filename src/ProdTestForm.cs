@@ -458,10 +458,10 @@ namespace SkyLinkApp
 
                 // The lists are never empty here. The first pass always runs because elapsed time
                 // starts near zero, and every pass either adds a sample to each list or returns.
-                double meanRSSIPrimaryGnd = groundRssiPri.ToArray().Average();
-                double meanRSSISecondaryGnd = groundRssiSec.ToArray().Average();
-                double meanRSSIPrimaryAir = airRssiPri.ToArray().Average();
-                double meanRSSISecondaryAir = airRssiSec.ToArray().Average();
+                double meanRSSIPrimaryGnd = groundRssiPri.Average();
+                double meanRSSISecondaryGnd = groundRssiSec.Average();
+                double meanRSSIPrimaryAir = airRssiPri.Average();
+                double meanRSSISecondaryAir = airRssiSec.Average();
 
                 // Primary minus secondary, judged by magnitude against 3.0 dB. For example, -85.12
                 // and -87.50 give 2.38 and pass, while -80.00 and -84.50 give 4.50 and fail.

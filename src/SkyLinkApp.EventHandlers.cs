@@ -55,7 +55,7 @@ namespace SkyLinkApp
 
 			// Outside hidden mode the framer MTU cannot be set above the radio's own maxMTU;
 			// hidden mode raises the limit to 255 whatever the radio reports.
-			framerMTUNumericbox.SetMaxTS(hiddenMode ? 255 : (decimal)localRadio.maxMTU);
+			framerMTUNumericbox.SetMaxTS(hiddenMode ? 255 : localRadio.maxMTU);
 
 			wiresharkButton.SetVisibleTS(hiddenMode);
 			useChannelMaskingCheckBox.SetVisibleTS(hiddenMode);
@@ -821,7 +821,7 @@ namespace SkyLinkApp
 					controlPortBaudRateCombobox.Enabled = true;
 					utcPulsePolarityCombobox.Enabled = true;
 				}
-				userPortBaudRateCombobox.Enabled = routeEnvelope ? true : false;
+				userPortBaudRateCombobox.Enabled = routeEnvelope;
 			}
 			else
 			{
@@ -846,7 +846,7 @@ namespace SkyLinkApp
 					controlPortBaudRateCombobox.Enabled = true;
 					utcPulsePolarityCombobox.Enabled = true;
 				}
-				userPortBaudRateCombobox.Enabled = !routeEnvelope ? true : false;
+				userPortBaudRateCombobox.Enabled = !routeEnvelope;
 			}
 
 			// The new link settings are applied first, then the config and hop table views are

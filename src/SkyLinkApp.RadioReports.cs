@@ -512,11 +512,8 @@ namespace SkyLinkApp
                 maskOverrideTable.Add(new MaskElement(reportMessage.txMaskTable[i].enabled, reportMessage.rxMaskTable[i].enabled, i));
             }
 
-            string localModeName = null;
             // The mode value is used directly as an index into operationalModes.
-            localModeName = localRadio.operationalModes[(int)reportMessage.mode];
-            
-            operationalModeTextBox.Text = localModeName;
+            operationalModeTextBox.Text = localRadio.operationalModes[reportMessage.mode];
         }
     }
 }

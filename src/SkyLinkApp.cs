@@ -439,11 +439,8 @@ namespace SkyLinkApp
 
             // set the title to include computer name and local IP address
             string computerName = Dns.GetHostName();
-            Assembly assem = System.Reflection.Assembly.GetExecutingAssembly();
-            AssemblyName assemName = assem.GetName();
-            Version ver = assemName.Version;
-            string title = string.Format("{0} v{1}.{2}: {3} : {4}", this.Text, ver.Major, ver.Minor, computerName, GetLocalIPAddress());
-            this.Text = title;
+            Version ver = Assembly.GetExecutingAssembly().GetName().Version;
+            this.Text = string.Format("{0} v{1}.{2}: {3} : {4}", this.Text, ver.Major, ver.Minor, computerName, GetLocalIPAddress());
             
             stationTypeCombobox.DataSource = Enum.GetValues(typeof(ConfigReportMessage.StationType));
             utcPulsePolarityCombobox.DataSource = Enum.GetValues(typeof(ConfigReportMessage.UTCPulseType));

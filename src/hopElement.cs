@@ -105,7 +105,7 @@ private static ulong getNextPrn(ulong prevPrn)
 {
     ulong a = 1103515245;
     ulong c = 12345;
-    ulong m = (ulong)(2147483647);
+    ulong m = 2147483647;
 
     return ((a * prevPrn + c) % m);
 }
@@ -212,8 +212,6 @@ public static void GenerateDefaultHopTable(out List<HopElement> hopTable, Region
 
     if (region == RegionList.USA)
     {
-
-        hopTable.Clear();
         hopTable.Add(new HopElement(924000000, 3027329437u));
         hopTable.Add(new HopElement(909250000, 2365212571u));
         hopTable.Add(new HopElement(905750000, 238159546u));
@@ -302,7 +300,7 @@ public static bool GenerateRandomHopTable(out List<HopElement> newHopTable, Regi
     System.DateTime start = System.DateTime.UtcNow;
 
     // maxBins is the number of frequency steps in the band
-    int maxBins = (int)System.Math.Floor((decimal)((upperFrequencyLimit - lowerFrequencyLimit) / 0.25M));
+    int maxBins = (int)System.Math.Floor((upperFrequencyLimit - lowerFrequencyLimit) / 0.25M);
 
     // bins is the number of remaining unique frequencies
     int bins = maxBins;
@@ -310,9 +308,7 @@ public static bool GenerateRandomHopTable(out List<HopElement> newHopTable, Regi
     // number of collisions allowed per frequency
     int collidingThresholdIndex = 0;
 
-    // minBins is the number of guaranteed unique frequencies
     System.TimeSpan duration;
-    System.Math.Max(HopElement.NUM_HOPS - maxBins, 0);
 
     List<HopElement> tmpSequence = new List<HopElement>();
 
@@ -381,7 +377,6 @@ public static bool GenerateRandomHopTable(out List<HopElement> newHopTable, Regi
 public static bool GenerateDeviceIDHopTable(out List<HopElement> newHopTable, string hex_deviceID, RegionList region, ulong offset)
 {
     newHopTable = new List<HopElement>();
-    newHopTable.Clear();
 
     // use the device ID as the 'seed' for the PRNG.
     ulong seed = 0;

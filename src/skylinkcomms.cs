@@ -173,7 +173,6 @@ namespace SkyLinkApp
         /// </summary>
         public Boolean SendHopTableToSkyLink(List<HopElement> newHopTable, Gdl90.SkyLink.Message.HopTableType tableID, ulong radioFrequencyOffset)
         {
-            Boolean retval = false;
             hopTableTransferCount = new CountdownEvent(1);
             this.newHopTable = newHopTable;
             while (hopTableRequestQueue.TryDequeue(out _)) { }
@@ -198,11 +197,7 @@ namespace SkyLinkApp
             }
 
             hopTableRequestQueue.TryDequeue(out lastChannelRequested);
-            if (lastChannelRequested == HopElement.NUM_HOPS)
-            {
-                retval = true;
-            }
-            return retval;
+            return lastChannelRequested == HopElement.NUM_HOPS;
         }
 
         private void SendHopTableSection(byte startingIndex, Gdl90.SkyLink.Message.HopTableType tableID, ulong radioFrequencyOffset)
@@ -238,7 +233,6 @@ namespace SkyLinkApp
         /// </summary>
         public Boolean GetStatusFromSkyLink(out StatusMessage statusMessage)
         {
-            Boolean retVal = false;
             statusMessageCount = new CountdownEvent(1);
             statusMessage = null;
 
@@ -246,14 +240,13 @@ namespace SkyLinkApp
 
             if ((statusMessageCount.CurrentCount != 0) || (statusMessageQueue.Count == 0))
             {
-                retVal = false;
+                return false;
             }
             else
             {
                 statusMessageQueue.TryDequeue(out statusMessage);
-                retVal = true;
+                return true;
             }
-            return retVal;
         }
 
         private void Gdl90ReceiverErrorHandler(Object sender, Gdl90.ErrorEventArgs e)
