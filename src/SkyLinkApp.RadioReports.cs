@@ -247,7 +247,7 @@ namespace SkyLinkApp
                 // The MTU is cast to byte, so the numeric box value must stay within 0 to 255.
                 newConfig.framerMTU = (byte)this.framerMTUNumericbox.GetValueTS();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return newConfig;
